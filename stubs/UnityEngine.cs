@@ -1,5 +1,4 @@
 // Stand-in for the Unity web player: only the members GameLoader uses, and the player loop (Run).
-// WWW does real HTTP with WebClient; LoadUnityWeb prints the URL and keeps the WWW in WWW.loaded.
 using System;
 using System.Collections;
 using System.Collections.Specialized;
