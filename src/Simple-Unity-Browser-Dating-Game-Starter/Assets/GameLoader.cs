@@ -78,7 +78,7 @@ public class GameLoader : MonoBehaviour {
 	{
 		started = true;
 		
-		string unity3DFileName = gameName + String.Empty + gameVersion + ".unity3d";
+		string unity3DFileName = gameName + gameVersion + ".unity3d";
 		gameURL = gameFilePath + unity3DFileName;
 		
 		print("StartDownload:" + gameURL);
